@@ -33,6 +33,7 @@ public class ballsound : MonoBehaviour{
 		if (!GetComponent<AudioSource>().isPlaying && play<=2) {
 			play++;
 		}
+		GetComponent<AudioSource>().Play();
 		
 	}
 }

@@ -13,6 +13,7 @@ public class chack : MonoBehaviour{
 	bool count = true;
 	public float objectDistance = 0.8f; /// the minimum distance between object clones
 	
+	void OnMouseDown(){ enabled = true; }
 	public void  Start (){
 		int w = Screen.width;
 		int h = Screen.height;
