@@ -339,14 +339,26 @@ namespace UnityEngine
 		public bool isPlaying => Time.time < end;
 	}
 
-	public enum QueueMode { PlayNow }
+	public enum QueueMode { CompleteOthers, PlayNow }
 
+	// The clips are blank: each plays for one second, then the next queued one starts.
 	public class Animation : Behaviour
 	{
-		List<string> playing = new List<string>();
-		public void CrossFade(string animation, float fadeLength) { playing.Clear(); playing.Add(animation); }
-		public void PlayQueued(string animation, QueueMode queue) => playing.Add(animation);
-		public bool IsPlaying(string name) => playing.Contains(name);
+		Queue<string> queued = new Queue<string>();
+		string clip;
+		float end;
+		public void CrossFade(string animation, float fadeLength) { queued.Clear(); Play(animation, Time.time); }
+		public void PlayQueued(string animation, QueueMode queue)
+		{
+			if (queue == QueueMode.PlayNow || !IsPlaying(clip)) Play(animation, Time.time);
+			else queued.Enqueue(animation);
+		}
+		public bool IsPlaying(string name)
+		{
+			while (Time.time >= end && queued.Count > 0) Play(queued.Dequeue(), end);
+			return clip == name && Time.time < end;
+		}
+		void Play(string animation, float start) { clip = animation; end = start + 1; }
 	}
 
 	public class Rigidbody : Component

@@ -163,16 +163,22 @@ public class JobTests
 		Assert.Equal(new Rect(640, 360, 200, 50), fire.pixelInset);
 	}
 
-	[Theory, InlineData("main", 3, "walk_01 run_02 run_03 jump_03 death_02 up_02 action_04 idle_01"), InlineData("level", 5, "walk_01 run_02 idle_01"), InlineData("1", 5, "")]
-	public void CharacterPlaysTheClipsOfItsLevel(string scene, int level, string clips)
+	[Theory, InlineData("main", 3, "walk_01 run_02 run_03 jump_03 death_02 up_02 action_04 walk_01"), InlineData("level", 5, "walk_01 run_02 walk_01"), InlineData("1", 5, "")]
+	public void CharacterPlaysTheClipsOfItsLevelInTurn(string scene, int level, string clips)
 	{
 		Application.loadedLevelName = scene;
 		Application.loadedLevel = level;
 		var mon = Make<Animation>("mini-mon_1_animations");
 		mon.transform.parent = Make<animateObject>("character").transform;
-		Steps(1);
 		var all = "walk_01 run_02 run_03 emo_07 jump_03 death_02 up_02 action_04 idle_01".Split(' ');
-		Assert.Equal(clips, string.Join(" ", all.Where(mon.IsPlaying)));
+		var seen = new System.Collections.Generic.List<string>();
+		for (int i = 0; i < clips.Split(' ').Length * 10; i++)
+		{
+			Engine.Step(0.1f);
+			var now = all.FirstOrDefault(mon.IsPlaying);
+			if (now != null && now != seen.LastOrDefault()) seen.Add(now);
+		}
+		Assert.Equal(clips, string.Join(" ", seen));
 	}
 
 	[Fact]

@@ -43,18 +43,18 @@ public class animateObject : MonoBehaviour {
 						resetAnimation = 2;
 						
 						child.GetComponent<Animation>().CrossFade("walk_01",0.2f);
-						// PlayNow queues each clip to start right after the one currently playing
+						// CompleteOthers queues each clip to start right after the one currently playing
 						// ends, so the clips play in the order listed.
-						child.GetComponent<Animation>().PlayQueued("run_02",QueueMode.PlayNow);
-						child.GetComponent<Animation>().PlayQueued("run_03",QueueMode.PlayNow);
+						child.GetComponent<Animation>().PlayQueued("run_02",QueueMode.CompleteOthers);
+						child.GetComponent<Animation>().PlayQueued("run_03",QueueMode.CompleteOthers);
 						
-						child.GetComponent<Animation>().PlayQueued("jump_03",QueueMode.PlayNow);
-						child.GetComponent<Animation>().PlayQueued("death_02",QueueMode.PlayNow);
-						child.GetComponent<Animation>().PlayQueued("up_02",QueueMode.PlayNow);
+						child.GetComponent<Animation>().PlayQueued("jump_03",QueueMode.CompleteOthers);
+						child.GetComponent<Animation>().PlayQueued("death_02",QueueMode.CompleteOthers);
+						child.GetComponent<Animation>().PlayQueued("up_02",QueueMode.CompleteOthers);
 						
-						child.GetComponent<Animation>().PlayQueued("action_04",QueueMode.PlayNow);
+						child.GetComponent<Animation>().PlayQueued("action_04",QueueMode.CompleteOthers);
 						
-						child.GetComponent<Animation>().PlayQueued("idle_01",QueueMode.PlayNow);
+						child.GetComponent<Animation>().PlayQueued("idle_01",QueueMode.CompleteOthers);
 
 					}
 
@@ -91,12 +91,12 @@ public class animateObject : MonoBehaviour {
 							
 							if(Application.loadedLevel >= 4 && Application.loadedLevel <= 6){
 								
-								child.GetComponent<Animation>().PlayQueued("run_02",QueueMode.PlayNow);
+								child.GetComponent<Animation>().PlayQueued("run_02",QueueMode.CompleteOthers);
 								animationNameToCheckReset = "run_02";
 							}
 							if(Application.loadedLevel > 6){
 								
-								child.GetComponent<Animation>().PlayQueued("run_03",QueueMode.PlayNow);
+								child.GetComponent<Animation>().PlayQueued("run_03",QueueMode.CompleteOthers);
 								
 								animationNameToCheckReset = "run_03";
 								
@@ -104,17 +104,17 @@ public class animateObject : MonoBehaviour {
 							
 
 							if(Application.loadedLevel > 6){
-								child.GetComponent<Animation>().PlayQueued("emo_07",QueueMode.PlayNow);
+								child.GetComponent<Animation>().PlayQueued("emo_07",QueueMode.CompleteOthers);
 								animationNameToCheckReset = "emo_07";
 								
 							}
 								
 								
 							if(Application.loadedLevel >= 13){
-								child.GetComponent<Animation>().PlayQueued("action_04",QueueMode.PlayNow);
+								child.GetComponent<Animation>().PlayQueued("action_04",QueueMode.CompleteOthers);
 								animationNameToCheckReset = "action_04";
 							}
-							child.GetComponent<Animation>().PlayQueued("idle_01",QueueMode.PlayNow);
+							child.GetComponent<Animation>().PlayQueued("idle_01",QueueMode.CompleteOthers);
 							
 						}
 							

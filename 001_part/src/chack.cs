@@ -60,7 +60,7 @@ public class chack : MonoBehaviour{
 				blow = Instantiate (particle, transform.position, transform.rotation) as GameObject;
 				
 				if(explosion)
-					explosion = Instantiate (explosion, transform.position, transform.rotation) as GameObject;
+					Instantiate (explosion, transform.position, transform.rotation);
 				
 				// The count flag scores each piece once, however many neighbours it has.
 				if(count){
