@@ -339,7 +339,7 @@ namespace UnityEngine
 		public bool isPlaying => Time.time < end;
 	}
 
-	public enum QueueMode { CompleteOthers, PlayNow }
+	public enum QueueMode { CompleteOthers }
 
 	// The clips are blank: each plays for one second, then the next queued one starts.
 	public class Animation : Behaviour
@@ -350,7 +350,7 @@ namespace UnityEngine
 		public void CrossFade(string animation, float fadeLength) { queued.Clear(); Play(animation, Time.time); }
 		public void PlayQueued(string animation, QueueMode queue)
 		{
-			if (queue == QueueMode.PlayNow || !IsPlaying(clip)) Play(animation, Time.time);
+			if (!IsPlaying(clip)) Play(animation, Time.time);
 			else queued.Enqueue(animation);
 		}
 		public bool IsPlaying(string name)
