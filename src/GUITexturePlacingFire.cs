@@ -40,24 +40,16 @@ public class GUITexturePlacingFire:MonoBehaviour
 		guiRatiox = sHeigth/1080;
 		GUIsF = new Vector3(guiRatiox,guiRatioy,1);
 
-		int sum = Screen.width/3;
 		Rect  rectX = GetComponent<GUITexture>().pixelInset;
-		float  insetX;
 		// The inset is read, changed and written back one field at a time; width and height are
 		// then fixed at 200 and 50 pixels.
-		rectX.x = insetX = sum ;GetComponent<GUITexture>().pixelInset = rectX;
+		rectX.x = Screen.width/3 ;GetComponent<GUITexture>().pixelInset = rectX;
 
-		int hul1 = Screen.height/3;
 		Rect  rectY = GetComponent<GUITexture>().pixelInset;
-		float  insetY ;
-		rectY.y = insetY = hul1 ;GetComponent<GUITexture>().pixelInset = rectY;
-		int sum1 = 200 ;
+		rectY.y = Screen.height/3 ;GetComponent<GUITexture>().pixelInset = rectY;
 		Rect  rectWidth = GetComponent<GUITexture>().pixelInset;
-		float  insetWidth;
-		rectWidth.width = insetWidth= sum1 ;GetComponent<GUITexture>().pixelInset = rectWidth;
-		int hul = 50 ;
+		rectWidth.width = 200 ;GetComponent<GUITexture>().pixelInset = rectWidth;
 		Rect  rectHeight = GetComponent<GUITexture>().pixelInset;
-		float  insetHeight;
-		rectHeight.height = insetHeight = hul ;GetComponent<GUITexture>().pixelInset = rectHeight;
+		rectHeight.height = 50 ;GetComponent<GUITexture>().pixelInset = rectHeight;
 	}
 }

@@ -44,9 +44,6 @@ public class IconBacktomenu:MonoBehaviour
 		sHeigth = Screen.height;
 	}
 	public virtual void  OnGUI (){		
-		GameObject HChar = GameObject.FindGameObjectWithTag("MainCamera");
-
-
 		sWidth = Screen.width  ;
 		
 		halfwidth = Screen.width/2 -10;

@@ -19,7 +19,6 @@ public class animateObject : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void  Update (){
 		if(pauseAnimation == false){
-		int num_reset=0;
 		
 		
 		// Includes this object's own Transform as well as every descendant, searched each frame.
@@ -120,7 +119,7 @@ public class animateObject : MonoBehaviour {
 							
 						// Tracks whichever clip was queued last before idle; the state only
 						// changes while that clip plays.
-						if(child.GetComponent<Animation>().IsPlaying(""+animationNameToCheckReset)){
+						if(child.GetComponent<Animation>().IsPlaying(animationNameToCheckReset)){
 							resetAnimation = 1;
 						
 						
@@ -157,6 +156,6 @@ public class animateObject : MonoBehaviour {
 	/// rest.
 	/// </summary>
 	int resetAnimation = 0;
-	object animationNameToCheckReset;
+	string animationNameToCheckReset = "";
 
 }

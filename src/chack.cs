@@ -28,9 +28,8 @@ public class chack : MonoBehaviour{
 		var nearObject = transform.position;
 		
 		
-		foreach (Transform nn in container.transform)
+		foreach (Transform child in container.transform)
 		{
-			Transform child = nn;
 			Vector3 childPosition = child.position;
 			childPosition.z = 0;
 			child.position = childPosition;
@@ -42,10 +41,9 @@ public class chack : MonoBehaviour{
 			// gives about 0.89.
 			if (dist >= objectDistance*r){continue;}
 			else if (gameObject.tag == child.gameObject.tag) {
-				Behaviour cc = child.gameObject.GetComponent<chack>() as Behaviour;
 				// Enabling a same-tag neighbour runs its Start, so the explosion spreads through
 				// touching pieces.
-				cc.enabled=true;
+				child.gameObject.GetComponent<chack>().enabled=true;
 				
 				
 				Color[] colorAnimation = particle.GetComponent<ParticleAnimator>().colorAnimation;
@@ -56,8 +54,7 @@ public class chack : MonoBehaviour{
 				colorAnimation[3] = GetComponent<Renderer>().material.color;
 				colorAnimation[4] = GetComponent<Renderer>().material.color;
 				particle.GetComponent<ParticleAnimator>().colorAnimation = colorAnimation;
-				GameObject blow;
-				blow = Instantiate (particle, transform.position, transform.rotation) as GameObject;
+				Instantiate (particle, transform.position, transform.rotation);
 				
 				if(explosion)
 					Instantiate (explosion, transform.position, transform.rotation);
