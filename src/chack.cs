@@ -25,7 +25,7 @@ public class chack : MonoBehaviour{
 		Vector3 bodyPosition = GetComponent<Rigidbody>().position;
 		bodyPosition.z = 0;
 		GetComponent<Rigidbody>().position = bodyPosition;
-		var nearObject = transform.position;
+		var piecePosition = transform.position;
 		
 		
 		foreach (Transform child in container.transform)
@@ -33,8 +33,8 @@ public class chack : MonoBehaviour{
 			Vector3 childPosition = child.position;
 			childPosition.z = 0;
 			child.position = childPosition;
-			nearObject.z = 0;
-			float dist = (child.position -nearObject).sqrMagnitude;
+			piecePosition.z = 0;
+			float dist = (child.position -piecePosition).sqrMagnitude;
 			// Skips itself and anything sitting at the same point.
 			if(dist <= 0.0001) continue;
 			// Compared against squared distance, so the reach is sqrt(objectDistance*r); e.g. 0.8
